@@ -1,0 +1,2 @@
+#!/bin/sh
+echo "Quick Note started"

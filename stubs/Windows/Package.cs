@@ -16,7 +16,7 @@ namespace Windows.ApplicationModel
 {
     public class Package
     {
-        internal static readonly XNamespace Foundation = "http://schemas.microsoft.com/appx/manifest/foundation/windows10";
+        static readonly XNamespace Foundation = "http://schemas.microsoft.com/appx/manifest/foundation/windows10";
         readonly XElement manifest;
 
         internal Package(string folder)

@@ -39,8 +39,8 @@ namespace UWPAppSelector
                     if (parentHwnd != IntPtr.Zero)
                     {
                         Win32WindowImpl win = new Win32WindowImpl(parentHwnd);
-                        UWPAppSelectorDialog dbgTable = new UWPAppSelectorDialog();
-                        dbgTable.ShowDialog(win);
+                        UWPAppSelectorDialog dialog = new UWPAppSelectorDialog();
+                        dialog.ShowDialog(win);
                     }
                     else
                     {

@@ -55,7 +55,7 @@ namespace UWPAppSelector
                         string user_model_id = args[1];
                         // Blocks until the launch request finishes, so the process and its mutex
                         // stay alive for the whole launch.
-                        AppSelector.UWPAPPLoader.Instance.LauchAppAsync(user_model_id).GetAwaiter().GetResult();
+                        AppSelector.UWPAPPLoader.Instance.LaunchAppAsync(user_model_id).GetAwaiter().GetResult();
                     }
                 }
                 else if (args[0].Equals("-LaunchVCT"))
@@ -63,7 +63,7 @@ namespace UWPAppSelector
                     if (args.Length > 1)
                     {
                         string user_model_id = args[1];
-                        AppSelector.UWPAPPLoader.Instance.LauchAppAsync(user_model_id).GetAwaiter().GetResult();
+                        AppSelector.UWPAPPLoader.Instance.LaunchAppAsync(user_model_id).GetAwaiter().GetResult();
                     }
                 }
             }

@@ -54,7 +54,7 @@ namespace UWPAppSelector.AppSelector
  
         }
 
-        public async Task LauchAppAsync(String AppUserModelId)
+        public async Task LaunchAppAsync(String AppUserModelId)
         {
             // The text before '!' is taken as the package family name; an id without '!' launches
             // nothing.

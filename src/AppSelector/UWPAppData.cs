@@ -113,7 +113,7 @@ namespace UWPAppSelector.AppSelector
         //Launch the app
         public async void Run()
         {
-            // Callers cannot await this or see its failures; UWPAPPLoader.LauchAppAsync can be
+            // Callers cannot await this or see its failures; UWPAPPLoader.LaunchAppAsync can be
             // awaited instead.
             await m_AppEntry.LaunchAsync();
         }

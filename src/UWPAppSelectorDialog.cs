@@ -33,12 +33,12 @@ namespace UWPAppSelector
 
         private void SetDlgFont()
         {
-            string dlgfontfamliy = UWPAppSelector.Properties.Resources.DialogFontFamliy;
+            string dlgfontfamily = UWPAppSelector.Properties.Resources.DialogFontFamliy;
 
             int fontsize = 9;
             int.TryParse(Properties.Resources.DialogFontSize, out fontsize);
 
-            this.Font = new System.Drawing.Font(dlgfontfamliy, fontsize, System.Drawing.FontStyle.Regular);
+            this.Font = new System.Drawing.Font(dlgfontfamily, fontsize, System.Drawing.FontStyle.Regular);
         }
 
         private async void UpdateList()

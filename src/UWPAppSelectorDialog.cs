@@ -53,25 +53,25 @@ namespace UWPAppSelector
 
             await  AppSelector.UWPAPPLoader.Instance.GetUWPAppList();
 
-            List<string> m_nameList = new List<string>();
-            string selectApp = "";
-            string selectAppName = selectAppText;
+            List<string> nameList = new List<string>();
+            string selectAppName = "";
+            string selectAppId = selectAppText;
             if(selectAppText.IndexOf('|') >= 0)
             {
                 // Only the part before the first '|' is matched against each app's id.
-                selectAppName = selectAppText.Substring(0, selectAppText.IndexOf('|'));
+                selectAppId = selectAppText.Substring(0, selectAppText.IndexOf('|'));
             }
             foreach (var appdata in AppSelector.UWPAPPLoader.Instance.AppList)
             {
-                m_nameList.Add(appdata.DisplayName);
-                if(appdata.AppUserModelId.CompareTo(selectAppName) == 0)
+                nameList.Add(appdata.DisplayName);
+                if(appdata.AppUserModelId.CompareTo(selectAppId) == 0)
                 {
-                    selectApp = appdata.DisplayName;
+                    selectAppName = appdata.DisplayName;
                 }
             }
 
             int maxtextsize = 0;
-            foreach (string name in m_nameList)
+            foreach (string name in nameList)
             {
                 ListViewItem item = new ListViewItem();
                 if(name.Length > maxtextsize)
@@ -83,7 +83,7 @@ namespace UWPAppSelector
 
                 // Checking an item raises ItemCheck, which clears the others, so if several apps
                 // share a display name only the last one stays checked.
-                if(name.CompareTo(selectApp) == 0)
+                if(name.CompareTo(selectAppName) == 0)
                 {
                     LIST_VIEW_UWP.Items[LIST_VIEW_UWP.Items.Count - 1].Checked = true;
                 }

@@ -68,7 +68,7 @@ namespace UWPAppSelector
             this.MinimizeBox = false;
             this.Name = "UWPAppSelectorDialog";
             this.ShowIcon = false;
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.UWPAPPDialog_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.UWPAppSelectorDialog_KeyDown);
             this.ResumeLayout(false);
 
         }

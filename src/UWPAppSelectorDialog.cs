@@ -127,7 +127,7 @@ namespace UWPAppSelector
             Close();
         }
 
-        private void UWPAPPDialog_KeyDown(object sender, KeyEventArgs e)
+        private void UWPAppSelectorDialog_KeyDown(object sender, KeyEventArgs e)
         {
             if(e.KeyData == Keys.Escape)
             {
